@@ -1,0 +1,7 @@
+/*
+ * Declares an empty class with no members or behavior.
+ */
+namespace DevExpress.Xpf.DemoBase.DemoBase {
+    public class AssemblyMarker {
+    }
+}

@@ -1,0 +1,40 @@
+/*
+ * Queues a step for every demo in the static demo list. Each time a demo module is unloaded, it
+ * forces garbage collection and compares total managed memory with the reading taken at the
+ * previous unload. It then logs an assertion named after that demo's title.
+ */
+using System;
+using System.Windows.Threading;
+using DevExpress.Xpf.DemoBase.DemoBase;
+using DevExpress.Xpf.DemoBase.DemoData;
+using DevExpress.Xpf.DemoBase.TestUtils;
+
+namespace DevExpress.Xpf.DemoBase.DemoTesting {
+	public class MemoryLeaksHardTestingFixture : BaseDemoTestingFixture {
+        double freeMemorySize;
+
+		public MemoryLeaksHardTestingFixture():base() {
+			DemoBaseTesting.DemoModuleUnloadedEvent.AddHandler(OnDemoModuleUnloaded);
+		}
+
+		protected override void CreateActions() {
+			base.CreateActions();
+			for(int i = 0; i < DemoBasePartsBase.Parts.DemoStaticInfo.DemosTitles.Count; i++) {
+				var demo = (DemoDescription)DemoBasePartsBase.Parts.DemoStaticInfo.GetDemoHandle(i);
+				CreateSetCurrentDemoActions(demo, false);
+			}
+		}
+
+		void OnDemoModuleUnloaded(object sender, EventArgs e) {
+			var unloadEventArgs = (UnloadEventArgs)e;
+            MemoryLeaksHelper.GarbageCollect();
+            // Readings are in kilobytes: 50000 then 52000 gives a difference of 2000, which passes
+            // the over-1024 check. The first unload compares against the field's initial zero.
+            double nowFreeMemory = GC.GetTotalMemory(true) / 1024d;
+			var demo = (DemoDescription)unloadEventArgs.DemoHandle;
+			if(demo != null)
+                AssertLog.IsTrue(nowFreeMemory - freeMemorySize > 1024d, String.Format("Memory leaks in module: {0}", demo.Title));
+			freeMemorySize = nowFreeMemory;
+		}
+	}
+}
