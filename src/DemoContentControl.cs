@@ -8,8 +8,6 @@ using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
-using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.DemoBase.DemoData;
 using DevExpress.Xpf.Utils;
 using System.Windows.Automation.Peers;

@@ -33,7 +33,9 @@ namespace DevExpress.Xpf.DemoBase {
 			ProcessArgs(args);
 			return true;
 		}
+		public static string StartModuleName { get; private set; }
 		static void ProcessArgs(string[] args) {
+			StartModuleName = Array.Find(args, arg => !arg.StartsWith("-"));
 		}
 	}
 }

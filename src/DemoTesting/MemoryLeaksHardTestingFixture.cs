@@ -14,6 +14,8 @@ namespace DevExpress.Xpf.DemoBase.DemoTesting {
         double freeMemorySize;
 
 		public MemoryLeaksHardTestingFixture():base() {
+			MemoryLeaksHelper.GarbageCollect();
+			freeMemorySize = GC.GetTotalMemory(true) / 1024d;
 			DemoBaseTesting.DemoModuleUnloadedEvent.AddHandler(OnDemoModuleUnloaded);
 		}
 
@@ -28,12 +30,12 @@ namespace DevExpress.Xpf.DemoBase.DemoTesting {
 		void OnDemoModuleUnloaded(object sender, EventArgs e) {
 			var unloadEventArgs = (UnloadEventArgs)e;
             MemoryLeaksHelper.GarbageCollect();
-            // Readings are in kilobytes: 50000 then 52000 gives a difference of 2000, which passes
-            // the over-1024 check. The first unload compares against the field's initial zero.
+            // Readings are in kilobytes: 50000 then 52000 gives a growth of 2000, over 1024, which
+            // logs a leak. The first unload compares against the reading taken when the fixture was made.
             double nowFreeMemory = GC.GetTotalMemory(true) / 1024d;
 			var demo = (DemoDescription)unloadEventArgs.DemoHandle;
 			if(demo != null)
-                AssertLog.IsTrue(nowFreeMemory - freeMemorySize > 1024d, String.Format("Memory leaks in module: {0}", demo.Title));
+                AssertLog.IsTrue(nowFreeMemory - freeMemorySize <= 1024d, String.Format("Memory leaks in module: {0}", demo.Title));
 			freeMemorySize = nowFreeMemory;
 		}
 	}
