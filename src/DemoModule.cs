@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Windows;
 using System.Windows.Automation.Peers;
@@ -43,7 +44,8 @@ namespace DevExpress.Xpf.DemoBase {
 
 	[ContentProperty("Content")]
 	public class DemoModuleControl : Control {
-		public static readonly DependencyProperty ContentProperty = DependencyProperty.Register("Content", typeof(FrameworkElement), typeof(DemoModuleControl), new PropertyMetadata(null));
+		public static readonly DependencyProperty ContentProperty = DependencyProperty.Register("Content", typeof(FrameworkElement), typeof(DemoModuleControl),
+			new PropertyMetadata(null, (d, e) => ((DemoModuleControl)d).OnContentChanged(e)));
 		public static readonly DependencyProperty DescriptionProperty = DependencyProperty.Register("Description", typeof(string), typeof(DemoModuleControl), new PropertyMetadata(null));
 		public static readonly DependencyProperty OptionsTopTextProperty = DependencyProperty.Register("OptionsTopText", typeof(string), typeof(DemoModuleControl), new PropertyMetadata(null));
 		public static readonly DependencyProperty SourceTextProperty = DependencyProperty.Register("SourceText", typeof(string), typeof(DemoModuleControl), new PropertyMetadata(null));
@@ -76,6 +78,13 @@ namespace DevExpress.Xpf.DemoBase {
 			get { return DescriptionBook != null && DescriptionBook.GetBookState() == BookSingleSideState.Closed; }
 		}
 
+		protected override IEnumerator LogicalChildren {
+			get { return (Content == null ? new object[0] : new object[] { Content }).GetEnumerator(); }
+		}
+		void OnContentChanged(DependencyPropertyChangedEventArgs e) {
+			RemoveLogicalChild(e.OldValue);
+			AddLogicalChild(e.NewValue);
+		}
 		public override void OnApplyTemplate() {
 			base.OnApplyTemplate();
 			DescriptionBook = GetTemplateChild("DescriptionBook") as DescriptionBook;

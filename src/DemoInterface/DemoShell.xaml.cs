@@ -16,7 +16,7 @@ namespace DevExpress.Xpf.DemoBase.DemoInterface {
 		public DemoShell() {
 			DataContext = valuableInfo;
 			InitializeComponent();
-			codeItem.Content = staticInfo.CodeLanguage == CodeLanguage.CSharp ? "C#" : "VB";
+			codeItem.Content = staticInfo.CodeLanguage == CodeLanguage.CSharp ? "Code" : "VB";
 			selectedViewItem = demoItem;
 			ListCollectionView demos = new ListCollectionView(staticInfo.DemoList);
 			demos.GroupDescriptions.Add(new PropertyGroupDescription("ModuleGroup"));
