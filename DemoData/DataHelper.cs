@@ -1,13 +1,12 @@
-using System;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using DevExpress.Xpf.Utils;
 
 namespace DevExpress.Xpf.DemoBase.DemoData {
 	public static class DataHelper {
 		public static ImageSource GetImage(string path, bool fromDemoData) {
 			if(string.IsNullOrEmpty(path)) return null;
-			string assemblyName = (fromDemoData ? DemoHelper.DemoDataAssembly : DemoHelper.DemoAssembly).GetName().Name;
-			return new BitmapImage(new Uri(string.Format("pack://application:,,,/{0};component/{1}", assemblyName, path.TrimStart('/'))));
+			return new BitmapImage(AssemblyHelper.GetResourceUri(fromDemoData ? DemoHelper.DemoDataAssembly : DemoHelper.DemoAssembly, path));
 		}
 	}
 }
