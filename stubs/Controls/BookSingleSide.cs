@@ -1,22 +1,24 @@
 /*
- * Stand-in for the outside component library's single-sided book: closed it shows the page at
- * PageIndex, open it shows the pages after it, one over another. It does not animate.
+ * Stand-in for the outside component library's single-sided book: it makes one presenter per page
+ * and keeps them; closed it shows the page at PageIndex, open the pages after it, one over another.
+ * It does not animate.
  */
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 
 namespace DevExpress.Xpf.Controls.Internal {
 	public enum BookSingleSideState { Closed, Opened }
 
-	public class BookSingleSide : ItemsControl {
+	public class BookSingleSide : Decorator {
+		readonly Grid pages = new Grid();
 		IList dataSource;
 		int pageIndex;
+		DataTemplate pageTemplate;
 
 		public BookSingleSide() {
-			ItemsPanel = new ItemsPanelTemplate(new FrameworkElementFactory(typeof(Grid)));
+			Child = pages;
 			AnimationSpeed = 1;
 		}
 
@@ -28,15 +30,15 @@ namespace DevExpress.Xpf.Controls.Internal {
 
 		public IList DataSource {
 			get { return dataSource; }
-			set { dataSource = value; UpdatePages(); }
+			set { dataSource = value; CreatePages(); Raise(AfterUpdateAllProperties); }
 		}
 		public int PageIndex {
 			get { return pageIndex; }
-			set { pageIndex = value; UpdatePages(); }
+			set { pageIndex = value; ShowPages(); Raise(AfterUpdateAllProperties); }
 		}
 		public DataTemplate PageTemplate {
-			get { return ItemTemplate; }
-			set { ItemTemplate = value; }
+			get { return pageTemplate; }
+			set { pageTemplate = value; CreatePages(); }
 		}
 		public double AnimationSpeed { get; set; }
 		public BookSingleSideState State { get; private set; }
@@ -45,23 +47,22 @@ namespace DevExpress.Xpf.Controls.Internal {
 			bool open = State == BookSingleSideState.Closed;
 			Raise(open ? BeforeOpen : BeforeClose);
 			State = open ? BookSingleSideState.Opened : BookSingleSideState.Closed;
-			UpdatePages();
+			ShowPages();
 			Raise(open ? Opened : Closed);
 		}
 
-		void UpdatePages() {
-			List<object> pages = new List<object>();
-			if(dataSource != null) {
-				if(State == BookSingleSideState.Closed) {
-					if(pageIndex >= 0 && pageIndex < dataSource.Count)
-						pages.Add(dataSource[pageIndex]);
-				} else {
-					for(int i = pageIndex + 1; i < dataSource.Count; i++)
-						pages.Add(dataSource[i]);
-				}
+		void CreatePages() {
+			pages.Children.Clear();
+			if(dataSource != null)
+				foreach(object page in dataSource)
+					pages.Children.Add(new ContentPresenter() { Content = page, ContentTemplate = pageTemplate });
+			ShowPages();
+		}
+		void ShowPages() {
+			for(int i = 0; i < pages.Children.Count; i++) {
+				bool shown = State == BookSingleSideState.Closed ? i == pageIndex : i > pageIndex;
+				pages.Children[i].Visibility = shown ? Visibility.Visible : Visibility.Collapsed;
 			}
-			ItemsSource = pages;
-			Raise(AfterUpdateAllProperties);
 		}
 		void Raise(EventHandler handler) {
 			if(handler != null)
