@@ -1,7 +1,10 @@
 using System;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Windows;
 using System.Windows.Data;
+using System.Windows.Interop;
+using System.Windows.Navigation;
 using DevExpress.Xpf.DemoBase.DemoBase;
 using DevExpress.Xpf.DemoBase.DemoData;
 using DevExpress.Xpf.DemoBase.Helpers;
@@ -57,9 +60,10 @@ namespace DevExpress.Xpf.DemoBase.DemoInterface {
 			}
 		}
 		void OnDemoLoaded(object sender, EventArgs e) {
-			if(valuableInfo.DemoDescription != null) {
-				TextBoxAnimationHelper.SetFadableText(demoTitle, valuableInfo.DemoDescription.Title);
-				navigator.SelectedValue = valuableInfo.DemoDescription;
+			DemoDescription demo = (DemoDescription)staticInfo.GetDemoHandle(valuableInfo.DemoIndex);
+			if(demo != null) {
+				TextBoxAnimationHelper.SetFadableText(demoTitle, demo.Title);
+				navigator.SelectedValue = demo;
 			}
 			mainLayout.CameCenter();
 		}
@@ -78,6 +82,11 @@ namespace DevExpress.Xpf.DemoBase.DemoInterface {
 		}
 		void OnMaximizeClick(object sender, EventArgs e) {
 			mainLayout.Maximized = !mainLayout.Maximized;
+		}
+		void OnHyperlinkRequestNavigate(object sender, RequestNavigateEventArgs e) {
+			if(BrowserInteropHelper.IsBrowserHosted) return;
+			Process.Start(e.Uri.AbsoluteUri);
+			e.Handled = true;
 		}
 	}
 }
