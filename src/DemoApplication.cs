@@ -15,8 +15,10 @@ namespace DevExpress.Xpf.DemoBase {
 	public abstract class DemoApplication : Application {
 		protected abstract bool GetDebug();
 		public DemoApplication() {
-			if(!DoStartup())
+			if(!DoStartup()) {
 				Shutdown();
+				return;
+			}
 			if(DemoData.DemoHelper.Visibility == DemoData.DemoVisibility.Xbap) {
 				if(CultureInfo.GetCultureInfo("en-us").NumberFormat.NumberDecimalSeparator != ".")
 					StartupUri = new Uri("pack://application:,,,/DevExpress.Xpf.DemoBase.v11.1;component/DemoInterface/ErrorPage.xaml");

@@ -13,7 +13,7 @@ namespace DevExpress.Xpf.DemoBase.Helpers {
 		#region IValueConverter Members
 
 		public object Convert(object value, Type targetType, object parameter, CultureInfo culture) {
-			if(!(value is double?)) return 0d;
+			if(!(value is double?)) return false;
 			return ((double?)value).Value > Boundary;
 		}
 

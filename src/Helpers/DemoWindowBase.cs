@@ -8,8 +8,9 @@ using DevExpress.Xpf.Utils;
 namespace DevExpress.Xpf.DemoBase.Helpers {
 	public class DemoWindowBase : DXWindow {
 		public DemoWindowBase() {
-			Stream stream = AssemblyHelper.GetEmbeddedResourceStream(typeof(DemoWindowBase).Assembly, "Helpers.Themes.DemoWindowBase.xaml", false);
-			ResourceDictionary resources = (ResourceDictionary)XamlReader.Load(stream);
+			ResourceDictionary resources;
+			using (Stream stream = AssemblyHelper.GetEmbeddedResourceStream(typeof(DemoWindowBase).Assembly, "Helpers.Themes.DemoWindowBase.xaml", false))
+				resources = (ResourceDictionary)XamlReader.Load(stream);
 			if (resources == null) return; 
 			((Image)resources["BackgroundImage"]).Source = ImageSourceHelper.GetImageSource(AssemblyHelper.GetResourceUri(typeof(DemoWindowBase).Assembly, "Helpers/Images/DemoWindowBase/Background.jpg"));
 			((Image)resources["MinimizeButtonImage"]).Source = ImageSourceHelper.GetImageSource(AssemblyHelper.GetResourceUri(typeof(DemoWindowBase).Assembly, "Helpers/Images/DemoWindowBase/Minimize.png"));

@@ -27,9 +27,9 @@ namespace DevExpress.Xpf.DemoBase.Helpers {
 		}
 
 		private static void TextChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
-			if (e.NewValue != null && e.OldValue != null) return;
 			if (!string.IsNullOrEmpty((string)e.NewValue))
 				((TextBlock)d).Text = (string)e.NewValue;
+			if (e.NewValue != null && e.OldValue != null) return;
 			Storyboard fadeStoryboard = GetFadeStoryboard(d);
 			if (fadeStoryboard == null) {
 				fadeStoryboard = new Storyboard();

@@ -171,7 +171,8 @@ namespace DevExpress.Xpf.DemoBase.Helpers {
 			foreach (ToolbarItemBase element in RightItems)
 				if (element is ToolbarItem)
 					element.IsEnabled = true;
-			selectedRadioItem.IsEnabled = false;
+			if (selectedRadioItem != null)
+				selectedRadioItem.IsEnabled = false;
 		}
 
 		private void StartSelectionRun() {

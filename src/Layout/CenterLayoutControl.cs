@@ -209,7 +209,8 @@ namespace DevExpress.Xpf.DemoBase.Layout {
 		}
 		void RaiseMaximizedChanged(DependencyPropertyChangedEventArgs e) {
 			bool maximized = (bool) e.NewValue;
-			panelBorder.MaxHeight = double.PositiveInfinity;
+			if(panelBorder != null)
+				panelBorder.MaxHeight = double.PositiveInfinity;
 			if(maximized) {
 				restoredPanelState = PanelIsShown;
 				PanelIsShown = true;
