@@ -6,7 +6,7 @@ using System.Windows.Automation.Peers;
 using DevExpress.Xpf.DemoBase.DemoData;
 
 namespace DevExpress.Xpf.DemoBase {
-    public class DemoModuleControlAutomationPeer : System.Windows.Automation.Peers.FrameworkElementAutomationPeer {
+    public class DemoModuleControlAutomationPeer : FrameworkElementAutomationPeer {
         DemoModuleControl demoModuleControl;
         public DemoModuleControl DemoModuleControl { get { return demoModuleControl; } }
         public DemoModuleControlAutomationPeer(DemoModuleControl moduleControl) : base(moduleControl) {

@@ -53,8 +53,8 @@ namespace DevExpress.Xpf.DemoBase {
             ProductShortTitle = productInfo.Product.Title.Content;
             ProductSimpleLogo = productInfo.Product.SmallIcon;
             ProductTitle = productInfo.Product.PublicTitle.Content;
-            PlatformLogo = ((ProductPlatformInfo)productInfo).Platform.SmallIcon;
-            PlatformTitle = InstallationPaths.GetPlatformControlsTitle((ProductPlatformInfo)productInfo);
+            PlatformLogo = productInfo.Platform.SmallIcon;
+            PlatformTitle = InstallationPaths.GetPlatformControlsTitle(productInfo);
 
             DemosTitles = LoadDemoList();
             CodeLanguage = DemoHelper.IsCSLanguage ? CodeLanguage.CSharp : CodeLanguage.VB;
@@ -81,7 +81,7 @@ namespace DevExpress.Xpf.DemoBase {
             for(int i = 0; i < DemoList.Count; i++) {
                 bool isFullName = name.Contains(".");
                 Type type = ((DemoDescription)DemoList[i]).ModuleType;
-                if ((isFullName) ? (type.FullName == name) : (type.Name == name))
+                if (isFullName ? type.FullName == name : type.Name == name)
                     return i;
             }
             return defaultIndex;
@@ -89,7 +89,7 @@ namespace DevExpress.Xpf.DemoBase {
 
         public int GetModuleDescriptionIndex(DemoDescription demo){
             for(int i = 0; i < DemoList.Count; i++) {
-                DemoDescription description = ((DemoDescription)DemoList[i]);
+                DemoDescription description = (DemoDescription)DemoList[i];
                 if (description == demo) return i;
             }
             return -1;

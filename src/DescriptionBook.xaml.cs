@@ -66,7 +66,7 @@ namespace DevExpress.Xpf.DemoBase
 		public void SetDemoContent(DependencyObject demoContent) {
 			list[0].DemoContent = demoContent;
 		}
-		public DevExpress.Xpf.Controls.Internal.BookSingleSideState GetBookState() {
+		public BookSingleSideState GetBookState() {
 			return book1.State;
 		}
 

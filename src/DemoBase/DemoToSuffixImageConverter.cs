@@ -31,10 +31,10 @@ namespace DevExpress.Xpf.DemoBase.DemoBase {
             // Updated wins over new, so a demo flagged as both shows the updated badge, and one
             // flagged as neither gives null.
             if(demo.IsUpdated) {
-                return parameter != null && parameter is string && (string)parameter == "Large" ? UpdatedImage : UpdatedSmallImage;
+                return parameter as string == "Large" ? UpdatedImage : UpdatedSmallImage;
             }
             if(demo.IsNew) {
-                return parameter != null && parameter is string && (string)parameter == "Large" ? NewImage : NewSmallImage;
+                return parameter as string == "Large" ? NewImage : NewSmallImage;
             }
             return null;
         }

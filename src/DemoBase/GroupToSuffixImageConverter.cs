@@ -23,14 +23,14 @@ namespace DevExpress.Xpf.DemoBase.DemoBase {
             }
         }
         public virtual object Convert(object value, Type targetType, object parameter, CultureInfo culture) {
-            var group = value as System.Windows.Data.CollectionViewGroup;
+            var group = value as CollectionViewGroup;
             if(group == null || group.Items == null) return null;
             // Every item is cast to DemoDescription, so a group holding any other type throws
             // InvalidCastException.
             foreach(DemoDescription demo in group.Items) {
                 // Only the exact string "Large" picks the large image; any other parameter,
                 // including null, gives the small one.
-                if(demo.IsUpdated) return parameter != null && parameter is string && (string)parameter == "Large" ? UpdatedImage : UpdatedSmallImage;
+                if(demo.IsUpdated) return parameter as string == "Large" ? UpdatedImage : UpdatedSmallImage;
             }
             return null;
         }

@@ -20,7 +20,7 @@ namespace DevExpress.Xpf.DemoBase.DemoInterface {
 			BackgroundHelper.DoInBackground(null, AppearDemo);
 		}
 		public override bool CanLeave() {
-			return CurrentDemoModule == null ? true : CurrentDemoModule.CanLeave();
+			return CurrentDemoModule == null || CurrentDemoModule.CanLeave();
 		}
 		public override void RaiseDemoAppear() {
 			base.RaiseDemoAppear();

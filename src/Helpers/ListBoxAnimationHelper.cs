@@ -33,21 +33,21 @@ namespace DevExpress.Xpf.DemoBase.Helpers {
 			element.SetValue(SelectedItemControlProperty, value);
 		}
 		public static object GetSelectedItemControl(DependencyObject element) {
-			return (object)element.GetValue(SelectedItemControlProperty);
+			return element.GetValue(SelectedItemControlProperty);
 		}
 		
 		public static void SetDelayedSelectedItemControl(DependencyObject element, object value) {
 			element.SetValue(DelayedSelectedItemControlProperty, value);
 		}
 		public static object GetDelayedSelectedItemControl(DependencyObject element) {
-			return (object)element.GetValue(DelayedSelectedItemControlProperty);
+			return element.GetValue(DelayedSelectedItemControlProperty);
 		}
 
 		public static void SetOffsetLike(DependencyObject element, object value) {
 			element.SetValue(OffsetLikeProperty, value);
 		}
 		public static object GetOffsetLike(DependencyObject element) {
-			return (object)element.GetValue(OffsetLikeProperty);
+			return element.GetValue(OffsetLikeProperty);
 		}
 		
 		public static void SetAnimatedOpacity(DependencyObject element, double value) {
@@ -105,7 +105,7 @@ namespace DevExpress.Xpf.DemoBase.Helpers {
 					OnHeightStoryboardCompleted(element.ParentList);
 				});
 			}
-			heightAnimation.To = ((FrameworkElement)element).TranslatePoint(new Point(), element.ParentList).Y;
+			heightAnimation.To = element.TranslatePoint(new Point(), element.ParentList).Y;
 			if (GetUseAnimation(element.ParentList)) {
 				heightAnimation.From = ((FrameworkElement)d).ActualHeight;
 				SetOpacity(element.ParentList, 0.0);

@@ -13,14 +13,14 @@ namespace DevExpress.Xpf.DemoBase.Helpers {
 			element.SetValue(SelectedValueProperty, value);
 		}
 		public static object GetSelectedValue(DependencyObject element) {
-			return (object)element.GetValue(SelectedValueProperty);
+			return element.GetValue(SelectedValueProperty);
 		}
 
 		public static void SetHoveredValue(DependencyObject element, object value) {
 			element.SetValue(HoveredValueProperty, value);
 		}
 		public static object GetHoveredValue(DependencyObject element) {
-			return (object)element.GetValue(HoveredValueProperty);
+			return element.GetValue(HoveredValueProperty);
 		}
 	}
 }

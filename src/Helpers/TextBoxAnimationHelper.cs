@@ -16,7 +16,7 @@ namespace DevExpress.Xpf.DemoBase.Helpers {
 			element.SetValue(FadableTextProperty, value);
 		}
 		public static object GetFadableText(DependencyObject element) {
-			return (object)element.GetValue(FadableTextProperty);
+			return element.GetValue(FadableTextProperty);
 		}
 
 		public static void SetFadeStoryboard(DependencyObject element, Storyboard value) {

@@ -190,7 +190,7 @@ namespace DevExpress.Xpf.DemoBase.Helpers {
 
 		private void UpdateLayoutForSelection() {
 			if (selection == null || selectedRadioItem == null) return;
-			selection.RenderTransform = (Transform)((TranslateTransform)selection.RenderTransform).Clone();
+			selection.RenderTransform = ((TranslateTransform)selection.RenderTransform).Clone();
 			((TranslateTransform)selection.RenderTransform).X -= CalculateSelectionWayLength();
 		}
 

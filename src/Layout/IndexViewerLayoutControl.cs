@@ -11,9 +11,9 @@ using DevExpress.Xpf.Core;
 namespace DevExpress.Xpf.DemoBase.Layout {
 	public class IndexViewerLayoutControl : Control {
 		public static readonly DependencyProperty BackgroundContentProperty = DependencyProperty.Register("BackgroundContent",
-			typeof(object), typeof(IndexViewerLayoutControl), new PropertyMetadata((PropertyChangedCallback) null));
+			typeof(object), typeof(IndexViewerLayoutControl), new PropertyMetadata(null));
 		public static readonly DependencyProperty IndexViewerContentProperty = DependencyProperty.Register("IndexViewerContent",
-			typeof(object), typeof(IndexViewerLayoutControl), new PropertyMetadata((PropertyChangedCallback) null));
+			typeof(object), typeof(IndexViewerLayoutControl), new PropertyMetadata(null));
 		public static readonly DependencyProperty CountProperty = DependencyProperty.Register("Count", typeof(int), typeof(IndexViewerLayoutControl),
 			new PropertyMetadata(0, (d, e) => ((IndexViewerLayoutControl) d).RaiseCountChanged(e)));
 		public static readonly DependencyProperty IndexProperty = DependencyProperty.Register("Index", typeof(int), typeof(IndexViewerLayoutControl),
