@@ -157,9 +157,9 @@ namespace DevExpress.Xpf.DemoBase {
             return demoIndex < 0 ? null : DemoList[demoIndex];
         }
         public override object CreateDemoModule(object demoHandle) {
-            DemoDescription module = (DemoDescription)demoHandle;
-            DemoModule demoModule = (DemoModule)Activator.CreateInstance(module.ModuleType);
-            demoModule.DemoModuleControl.Description = module.Description;
+            DemoDescription description = (DemoDescription)demoHandle;
+            DemoModule demoModule = (DemoModule)Activator.CreateInstance(description.ModuleType);
+            demoModule.DemoModuleControl.Description = description.Description;
             demoModule.Width = demoModule.Height = Double.NaN;
             demoModule.MaxWidth = demoModule.MaxHeight = Double.PositiveInfinity;
             return demoModule;

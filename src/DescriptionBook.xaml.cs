@@ -82,13 +82,13 @@ namespace DevExpress.Xpf.DemoBase
 
 		IList CreateList() {
 			list = new List<DescriptionBookData>();
-			var bookBookData1 = new DescriptionBookData() { DemoImageVisibility = Visibility.Visible };
-			BindingOperations.SetBinding(bookBookData1, DescriptionBookData.DemoContentProperty, new Binding("DemoContent") { Source = this });
-			list.Add(bookBookData1);
+			var demoPageData = new DescriptionBookData() { DemoImageVisibility = Visibility.Visible };
+			BindingOperations.SetBinding(demoPageData, DescriptionBookData.DemoContentProperty, new Binding("DemoContent") { Source = this });
+			list.Add(demoPageData);
 			list.Add(new DescriptionBookData() { CloseButtonVisibility = Visibility.Visible });
-			var bookData = new DescriptionBookData() { DescriptionVisibility = Visibility.Visible };
-			BindingOperations.SetBinding(bookData, DescriptionBookData.DescriptionProperty, new Binding("Description") { Source = this });
-			list.Add(bookData);
+			var descriptionPageData = new DescriptionBookData() { DescriptionVisibility = Visibility.Visible };
+			BindingOperations.SetBinding(descriptionPageData, DescriptionBookData.DescriptionProperty, new Binding("Description") { Source = this });
+			list.Add(descriptionPageData);
 			return list;
 		}
 
@@ -104,11 +104,11 @@ namespace DevExpress.Xpf.DemoBase
 		}
 		void OnDescriptionPresenterSizeChanged(object sender, SizeChangedEventArgs e) {
 			if (backgroundPanel == null) return;
-			int LinesCount = (int)Math.Round(((FrameworkElement)sender).ActualHeight / linesHeight);
-			if (LinesCount != currentLinesCount || isForceCall) {
+			int linesCount = (int)Math.Round(((FrameworkElement)sender).ActualHeight / linesHeight);
+			if (linesCount != currentLinesCount || isForceCall) {
 				isForceCall = false;
 				backgroundPanel.Children.Clear();
-				this.currentLinesCount = LinesCount;
+				this.currentLinesCount = linesCount;
 				for (int i = 0; i < currentLinesCount; i++) {
 					backgroundPanel.Children.Add(new Image() {
 						Source = lineImage.Source,
@@ -145,9 +145,9 @@ namespace DevExpress.Xpf.DemoBase
 			backgroundPanel = (StackPanel)sender;
 		}
 		void OnBorderSnapperContainerLoaded(object sender, RoutedEventArgs e) {
-			BorderSnapper c = (BorderSnapper)((Grid)sender).Children[0];
-			if (c == null || c.Visibility != Visibility.Visible) return;
-			borderSnapper = c;
+			BorderSnapper snapper = (BorderSnapper)((Grid)sender).Children[0];
+			if (snapper == null || snapper.Visibility != Visibility.Visible) return;
+			borderSnapper = snapper;
 		}
 
 		void OnBookAfterUpdateAllProperties(object sender, EventArgs e) {

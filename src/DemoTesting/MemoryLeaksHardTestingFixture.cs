@@ -11,11 +11,11 @@ using DevExpress.Xpf.DemoBase.TestUtils;
 
 namespace DevExpress.Xpf.DemoBase.DemoTesting {
 	public class MemoryLeaksHardTestingFixture : BaseDemoTestingFixture {
-        double freeMemorySize;
+        double totalMemorySize;
 
 		public MemoryLeaksHardTestingFixture():base() {
 			MemoryLeaksHelper.GarbageCollect();
-			freeMemorySize = GC.GetTotalMemory(true) / 1024d;
+			totalMemorySize = GC.GetTotalMemory(true) / 1024d;
 			DemoBaseTesting.DemoModuleUnloadedEvent.AddHandler(OnDemoModuleUnloaded);
 		}
 
@@ -32,11 +32,11 @@ namespace DevExpress.Xpf.DemoBase.DemoTesting {
             MemoryLeaksHelper.GarbageCollect();
             // Readings are in kilobytes: 50000 then 52000 gives a growth of 2000, over 1024, which
             // logs a leak. The first unload compares against the reading taken when the fixture was made.
-            double nowFreeMemory = GC.GetTotalMemory(true) / 1024d;
+            double nowTotalMemory = GC.GetTotalMemory(true) / 1024d;
 			var demo = (DemoDescription)unloadEventArgs.DemoHandle;
 			if(demo != null)
-                AssertLog.IsTrue(nowFreeMemory - freeMemorySize <= 1024d, String.Format("Memory leaks in module: {0}", demo.Title));
-			freeMemorySize = nowFreeMemory;
+                AssertLog.IsTrue(nowTotalMemory - totalMemorySize <= 1024d, String.Format("Memory leaks in module: {0}", demo.Title));
+			totalMemorySize = nowTotalMemory;
 		}
 	}
 }

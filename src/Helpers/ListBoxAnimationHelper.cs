@@ -119,27 +119,27 @@ namespace DevExpress.Xpf.DemoBase.Helpers {
 		}
 
 		private static void OpacityChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
-			Storyboard opacitySortyboard =
+			Storyboard opacityStoryboard =
 				ListBoxAnimationHelper.GetItemContentFadeStoryboard(d);
-			if (opacitySortyboard == null) {
-				opacitySortyboard = new Storyboard();
-				ListBoxAnimationHelper.SetItemContentFadeStoryboard(d, opacitySortyboard);
+			if (opacityStoryboard == null) {
+				opacityStoryboard = new Storyboard();
+				ListBoxAnimationHelper.SetItemContentFadeStoryboard(d, opacityStoryboard);
 			}
-			opacitySortyboard.Stop();
-			DoubleAnimation opacityAnimation = opacitySortyboard.Children.Count == 0 ? null :
-				(DoubleAnimation)opacitySortyboard.Children[0];
+			opacityStoryboard.Stop();
+			DoubleAnimation opacityAnimation = opacityStoryboard.Children.Count == 0 ? null :
+				(DoubleAnimation)opacityStoryboard.Children[0];
 			if (opacityAnimation == null) {
 				opacityAnimation = new DoubleAnimation();
 				Storyboard.SetTarget(opacityAnimation, d);
 				Storyboard.SetTargetProperty(opacityAnimation, new PropertyPath(ListBoxAnimationHelper.AnimatedOpacityProperty));
-				opacitySortyboard.Children.Add(opacityAnimation);
+				opacityStoryboard.Children.Add(opacityAnimation);
 			}
 			opacityAnimation.Duration = GetUseAnimation(d) ? 
 				new Duration(TimeSpan.FromSeconds(0.2)) : new Duration(TimeSpan.FromSeconds(0));
 			opacityAnimation.To = (double)e.NewValue;
 			opacityAnimation.From = GetUseAnimation(d) ? 
 				(double)e.OldValue : (double)e.NewValue;
-			opacitySortyboard.Begin();
+			opacityStoryboard.Begin();
 		}
 
 		private static void OnHeightStoryboardCompleted(DependencyObject listBox) {

@@ -112,7 +112,7 @@ namespace DevExpress.Xpf.DemoBase.Helpers {
 		protected override void EndInitCore() {
 			InitializeItems();
 			SelectionStoryboard = SelectionStoryboard.Clone();
-			SelectionStoryboard.Completed += new EventHandler(OnSelectionStoryBoardCompleted);
+			SelectionStoryboard.Completed += new EventHandler(OnSelectionStoryboardCompleted);
 			base.EndInitCore();
 		}
 
@@ -213,7 +213,7 @@ namespace DevExpress.Xpf.DemoBase.Helpers {
 			selectedRadioItem.IsEnabled = false;
 		}
 
-		private void OnSelectionStoryBoardCompleted(object sender, EventArgs e) {
+		private void OnSelectionStoryboardCompleted(object sender, EventArgs e) {
 			DoSelectedRadioItemsActions();
 		}
 

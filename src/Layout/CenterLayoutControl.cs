@@ -44,7 +44,7 @@ namespace DevExpress.Xpf.DemoBase.Layout {
 		public static readonly DependencyProperty PanelExpandFactorProperty = DependencyProperty.Register("PanelExpandFactor",
 			typeof(double), typeof(CenterLayoutControl), new PropertyMetadata(1d, (d, e) => ((CenterLayoutControl) d).RaisePanelExpandFactorChanged(e)));
 		public static readonly DependencyProperty AdditionalContentExpandFactorProperty = DependencyProperty.Register("AdditionalContentExpandFactor",
-			typeof(double), typeof(CenterLayoutControl), new PropertyMetadata(0d, (d, e) => ((CenterLayoutControl) d).AdditionalContentExpandFactorChanged(e)));
+			typeof(double), typeof(CenterLayoutControl), new PropertyMetadata(0d, (d, e) => ((CenterLayoutControl) d).RaiseAdditionalContentExpandFactorChanged(e)));
 		public static readonly DependencyProperty MaximizedProperty = DependencyProperty.Register("Maximized", typeof(bool), typeof(CenterLayoutControl), 
 			new PropertyMetadata(false, (d, e) => ((CenterLayoutControl) d).RaiseMaximizedChanged(e)));
 		public static readonly DependencyProperty AdditionalContentIsShownProperty = DependencyProperty.Register("AdditionalContentIsShown", typeof(bool), typeof(CenterLayoutControl), 
@@ -204,7 +204,7 @@ namespace DevExpress.Xpf.DemoBase.Layout {
 		void RaisePanelExpandFactorChanged(DependencyPropertyChangedEventArgs e) {
 
 		}
-		void AdditionalContentExpandFactorChanged(DependencyPropertyChangedEventArgs e) {
+		void RaiseAdditionalContentExpandFactorChanged(DependencyPropertyChangedEventArgs e) {
 
 		}
 		void RaiseMaximizedChanged(DependencyPropertyChangedEventArgs e) {
@@ -261,13 +261,13 @@ namespace DevExpress.Xpf.DemoBase.Layout {
 			if(PanelContent == null || !PanelContent.IsInVisualTree() || !this.IsInVisualTree())
 				return;
 
-			Point pcPosition = UIHelper.GetPosition(PanelContent, this);
-			Point pbPosition = UIHelper.GetPosition(panelBorder, this);
+			Point panelContentPosition = UIHelper.GetPosition(PanelContent, this);
+			Point panelBorderPosition = UIHelper.GetPosition(panelBorder, this);
 			TranslateTransform transform = PanelContent.RenderTransform as TranslateTransform;
 			double oldX = transform == null ? 0 : transform.X, oldY = transform == null ? 0 : transform.Y;
 			PanelContent.RenderTransform = new TranslateTransform() {
-				X = Math.Round(oldX + pbPosition.X - pcPosition.X),
-				Y = Math.Round(oldY + pbPosition.Y - pcPosition.Y)
+				X = Math.Round(oldX + panelBorderPosition.X - panelContentPosition.X),
+				Y = Math.Round(oldY + panelBorderPosition.Y - panelContentPosition.Y)
 			};
 		}
 		void UpdatePanelBindings() {
