@@ -2,8 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Security;
-using System.ServiceModel;
-using System.ServiceModel.Activation;
 using System.Windows.Media.Animation;
 using DevExpress.Xpf.DemoBase.DemoData;
 using DevExpress.Xpf.Core;
