@@ -19,9 +19,8 @@ namespace DevExpress.Xpf.DemoBase.Helpers {
 		}
 
 		protected override void Select(object item) {
-			object group = null;
 			if (ItemsSource.Groups == null) return;
-			group = RetrieveGroup(item);
+			object group = RetrieveGroup(item);
 			if (group == null) return;
 			object menuItem = GetMenuItem(group);
 			if (menuItem == null) return;

@@ -122,7 +122,7 @@ namespace DevExpress.Xpf.DemoBase.Layout {
 			SetContentMaximized(CenterContent, maximized);
 			SetContentMaximized(BottomContent, maximized);
 			SetContentMaximized(ToolbarContent, maximized);
-			BackgroundHelper.DoInBackground(null, () => { HidePhoto(); }, 400);
+			BackgroundHelper.DoInBackground(null, HidePhoto, 400);
 		}
 		void SetContentMaximized(object content, bool maximized) {
 			IMaximized maximizedContent = content as IMaximized;
